@@ -60,7 +60,7 @@ public class Sonar : MonoBehaviour {
 		}
 
 
-		if(nextRoom==1){
+		if(Input.GetButtonDown ("NextRoom")){
 			Application.LoadLevel(Application.loadedLevel+1);
 
 		}

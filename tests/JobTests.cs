@@ -84,9 +84,9 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void NextRoomLoadsTheNextLevelAndExitQuits () {
+	public void NextRoomLoadsTheNextLevelOnceAPressAndExitQuits () {
 		var level = Application.loadedLevel;
-		Level.Step ("NextRoom");
+		Frames (2, "NextRoom");
 		Assert.Equal (level + 1, Application.loadedLevel);
 		Level.Step ("Exit");
 		Assert.True (Application.quit);

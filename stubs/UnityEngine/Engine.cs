@@ -9,8 +9,13 @@ namespace UnityEngine {
 	public static class Input {
 		// The values that the host sets for this frame's axes; an axis not held reads 0.
 		public static Dictionary<string, float> axes = new Dictionary<string, float> ();
+		// The axes that the frame before held, kept by the engine at the end of each frame.
+		internal static Dictionary<string, float> held = new Dictionary<string, float> ();
 
 		public static float GetAxis (string axisName) { return axes.GetValueOrDefault (axisName); }
+
+		// True only in the frame that the button goes down, so a key held through a level load is not pressed again.
+		public static bool GetButtonDown (string buttonName) { return GetAxis (buttonName) != 0 && held.GetValueOrDefault (buttonName) == 0; }
 	}
 
 	public static class Application {
@@ -56,7 +61,7 @@ namespace UnityEngine {
 		}
 
 		// One frame: Update on each behaviour of an active object, then the coroutines that are
-		// due, then a level that was asked for.
+		// due, then a level that was asked for; the axes held are kept for the next frame.
 		public static void Frame (float step) {
 			time += step;
 			foreach (var behaviour in Started ())
@@ -65,6 +70,7 @@ namespace UnityEngine {
 				routines.Remove (due);
 				Resume (due.routine);
 			}
+			Input.held = new Dictionary<string, float> (Input.axes);
 			if (Application.levelToLoad is int level) {
 				Application.loadedLevel = level;
 				Application.levelToLoad = null;
