@@ -127,8 +127,8 @@ public class checkArea : MonoBehaviour {
 		}
 		// This runs at any distance. Every solid block lacking the last colour fired turns
 		// see-through and passable again.
-		int a = player.GetComponent<Sonar> ().lastColor;
-		if (a == 1) {
+		int lastColor = player.GetComponent<Sonar> ().lastColor;
+		if (lastColor == 1) {
 			// Block state lives only in material.color and is matched by colour equality, so the
 			// start colours must come from the same palette.
 			if( GetComponent<Renderer>().material.color != green || GetComponent<Renderer>().material.color != yellow || GetComponent<Renderer>().material.color != cyan){
@@ -149,7 +149,7 @@ public class checkArea : MonoBehaviour {
 			}
 		}
 
-		if (a == 2) {
+		if (lastColor == 2) {
 			if( GetComponent<Renderer>().material.color != red || GetComponent<Renderer>().material.color != yellow || GetComponent<Renderer>().material.color != purple){
 				if(GetComponent<Renderer>().material.color == green){
 					GetComponent<Renderer>().material.color = greenTransparent;
@@ -168,7 +168,7 @@ public class checkArea : MonoBehaviour {
 			}
 		}
 
-		if (a == 3) {
+		if (lastColor == 3) {
 			if( GetComponent<Renderer>().material.color != blue || GetComponent<Renderer>().material.color != purple || GetComponent<Renderer>().material.color != cyan){
 				if(GetComponent<Renderer>().material.color == red){
 					GetComponent<Renderer>().material.color = redTransparent;
