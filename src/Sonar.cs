@@ -1,7 +1,6 @@
 using UnityEngine;
 
 public class Sonar : MonoBehaviour {
-	private const int DefaultRaycastLayers = 1 << 8;
 	public Material matGreen;
 	public Material matRed;
 	public Material matBlue;
